@@ -1,0 +1,88 @@
+using UnityEngine;
+using System.Collections;
+using System;
+using System.Text.RegularExpressions;
+using System.Collections.Generic;
+
+public class AppIconCode : MonoBehaviour
+{
+	public GameObject img;
+	string package;
+
+	// Use this for initialization
+	void Start ()
+	{
+		UIEventListener.Get(img).onClick += OnBtnClick;
+
+		// for OnlineData
+		string url = "http://www.adfeed.example/ads_xml/xml.php";
+		WWW www = new WWW (url);
+		StartCoroutine (WaitForRequest (www));
+	}
+
+
+	// Update is calld once per frame
+	void Update ()
+	{
+	}
+
+	void OnBtnClick (GameObject obj)
+	{
+		switch (obj.gameObject.name) {
+		case "img1":
+			OpenthisUrl ();
+			break;
+		}
+	}
+
+	private IEnumerator WaitForRequest (WWW www)
+	{
+		yield return www;
+		string url = null;
+		// check for errors
+		if (www.error == null) {
+			Debug.Log ("WWW Ok!: " + www.data);
+	
+			string s = www.data; 
+			string[] result = Regex.Split (s, "\\|"); 
+			int rmprn = UnityEngine.Random.Range (0, result.Length);
+
+			Debug.Log ("result.Length::: " + result.Length);
+			Debug.Log ("rmprnrmprn::: " + rmprn);
+			string[] result2 = Regex.Split (result [rmprn], "###"); 
+
+			package = result2 [0];
+			url = result2 [1];
+			Debug.Log ("The package name::: " + package);
+			Debug.Log ("The package name::: " + url);
+
+			StartCoroutine (RealLoadImage (package, url));
+		} else {
+			Debug.Log ("WWW Error: " + www.error);
+		}
+	}
+
+	private IEnumerator RealLoadImage (string package, string imageUrl)
+	{
+		// start a download of the given URL
+		WWW imageURLWWW = new WWW (imageUrl);
+
+		// Wait for download to complete
+		yield return imageURLWWW;
+
+		// assign texture
+		if (imageURLWWW.texture != null) {
+			img.GetComponent<UITexture> ().mainTexture = imageURLWWW.texture;
+		} else {
+			img.SetActive (false);
+		}
+
+		yield return null;
+	}
+
+	public void OpenthisUrl ()
+	{
+		string afflink = "market://details?id=" + package;
+		Application.OpenURL (afflink);
+	}
+}
