@@ -86,5 +86,13 @@ public	GameObject carStr;
 
     }
 
+    /// <summary>
+    /// Steering from the on-screen wheel (rotateSteer), scaled to -1..1.
+    /// </summary>
+    public void updateSteerWheel(float value)
+    {
+        hori = value;
+    }
+
     
 }

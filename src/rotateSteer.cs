@@ -13,7 +13,7 @@ public class rotateSteer : MonoBehaviour {
 	private float wheelAngle , wheelOldAngle;
 	bool isReset;
 	private bool isPressed;
-	public VehicleControl vhCont;
+	public VehicleController vhCont;
 	void Start () {
 		//get the 2D position of the wheel
 		wheelCenter = camera.WorldToScreenPoint(gameObject.transform.position);

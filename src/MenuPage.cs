@@ -4,7 +4,7 @@ using UnityEngine;
 /// Main menu controller. Every NGUI button here is routed to onBtnClick, which dispatches on the
 /// clicked object's name, so renaming a button in the scene disconnects it.
 /// </summary>
-public class coding : MonoBehaviour {
+public class MenuPage : MonoBehaviour {
 	
 	//UI Object
 	public GameObject l1 , l2 , l3 , l4 , l5 , l6 , l7 , l8 , l9 ;

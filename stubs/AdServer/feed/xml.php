@@ -1,0 +1,1 @@
+com.example.racer###http://www.adfeed.example/ads_xml/racer.png|com.example.puzzle###http://www.adfeed.example/ads_xml/puzzle.png
