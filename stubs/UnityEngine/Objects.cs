@@ -124,11 +124,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
-
-		public T GetComponent<T>() where T : Component
-		{
-			return gameObject.GetComponent<T>();
-		}
 	}
 
 	/// <summary>
