@@ -64,9 +64,15 @@ namespace UnityEngine
 			return b.enabled && !b.gameObject.destroyed && b.gameObject.activeInHierarchy;
 		}
 
+		/// <summary>A script's own method of that name, public or not.</summary>
+		internal static MethodInfo Method(MonoBehaviour b, string method)
+		{
+			return b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+
 		internal static void Call(MonoBehaviour b, string method, params object[] args)
 		{
-			MethodInfo m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo m = Method(b, method);
 			try {
 				if (m != null && m.GetParameters().Length == args.Length)
 					m.Invoke(b, args);
@@ -85,7 +91,10 @@ namespace UnityEngine
 		static bool Ready(Routine r)
 		{
 			WWW www = r.it.Current as WWW;
-			return www != null ? www.Wait() : Time.time >= r.until;
+			if (www == null)
+				return Time.time >= r.until;
+			www.Wait();
+			return true;
 		}
 
 		static void Step(Routine r)

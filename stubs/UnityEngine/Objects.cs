@@ -186,7 +186,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName)
 		{
-			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(this, null));
+			StartCoroutine((IEnumerator)Engine.Method(this, methodName).Invoke(this, null));
 		}
 	}
 

@@ -134,10 +134,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool Wait()
+		internal void Wait()
 		{
 			download.Wait();
-			return true;
 		}
 
 		public string error { get { Wait(); return failure; } }
