@@ -50,6 +50,10 @@ public class AppIconCode : MonoBehaviour
 			Debug.Log ("result.Length::: " + result.Length);
 			Debug.Log ("rmprnrmprn::: " + rmprn);
 			string[] result2 = Regex.Split (result [rmprn], "###"); 
+			if (result2.Length < 2) {
+				img.SetActive (false);
+				yield break;
+			}
 
 			package = result2 [0];
 			url = result2 [1];

@@ -111,6 +111,7 @@ public class rotateSteer : MonoBehaviour {
             wheelAngle = 0;
             wheelAngleScaledToOne = 0;
 			doSteeringWidgetRotation();
+			vhCont.updateSteerWheel(wheelAngleScaledToOne);
             // Set only once centred, which stops Update from calling reset every frame.
             isReset = true;
 		}

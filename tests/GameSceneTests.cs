@@ -109,6 +109,7 @@ public class GameSceneTests : Session
 		Run("frames 3");
 		Assert.Equal(0, At("carStr").transform.rotation.eulerAngles.z);
 		Assert.Equal(0, Get<rotateSteer>("carStr").wheelAngleScaledToOne);
+		Assert.Equal(0, Get<VehicleController>("player").hori);
 	}
 
 	[Fact]

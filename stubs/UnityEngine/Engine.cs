@@ -99,7 +99,13 @@ namespace UnityEngine
 
 		static void Step(Routine r)
 		{
-			if (!r.it.MoveNext()) {
+			bool more = false;
+			try {
+				more = r.it.MoveNext();
+			} catch (Exception e) {
+				Console.WriteLine(e);
+			}
+			if (!more) {
 				routines.Remove(r);
 				return;
 			}
