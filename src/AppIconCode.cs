@@ -43,20 +43,19 @@ public class AppIconCode : MonoBehaviour
 		if (www.error == null) {
 			Debug.Log ("WWW Ok!: " + www.data);
 	
-			string s = www.data; 
-			string[] result = Regex.Split (s, "\\|"); 
-			int rmprn = UnityEngine.Random.Range (0, result.Length);
+			string[] entries = Regex.Split (www.data, "\\|"); 
+			int randomIndex = UnityEngine.Random.Range (0, entries.Length);
 
-			Debug.Log ("result.Length::: " + result.Length);
-			Debug.Log ("rmprnrmprn::: " + rmprn);
-			string[] result2 = Regex.Split (result [rmprn], "###"); 
-			if (result2.Length < 2) {
+			Debug.Log ("result.Length::: " + entries.Length);
+			Debug.Log ("rmprnrmprn::: " + randomIndex);
+			string[] entryParts = Regex.Split (entries [randomIndex], "###"); 
+			if (entryParts.Length < 2) {
 				img.SetActive (false);
 				yield break;
 			}
 
-			package = result2 [0];
-			url = result2 [1];
+			package = entryParts [0];
+			url = entryParts [1];
 			Debug.Log ("The package name::: " + package);
 			Debug.Log ("The package name::: " + url);
 
