@@ -47,7 +47,7 @@ public	GameObject carStr;
     void GetInput()
     {
        
-        float increment = 0.15f;
+        float deadZone = 0.15f;
         float maxTilt = 0.4f;
         float range = 1f;
         
@@ -61,7 +61,7 @@ public	GameObject carStr;
         accFwd = Mathf.Clamp(accFwd, -0.9f, -0.1f);
 
         // Outputs within 0.15 of centre count as zero, then the result is clamped to -1..1.
-        hori = Mathf.Clamp(Mathf.Abs(hori) > increment ? hori : 0, -1f, 1f);
+        hori = Mathf.Clamp(Mathf.Abs(hori) > deadZone ? hori : 0, -range, range);
     }
 
 
@@ -76,8 +76,7 @@ public	GameObject carStr;
 
         float irangeByxrange = irange / xrange;
 
-        float ratio = ((z - x) * (irangeByxrange) + i);
-        return ratio;
+        return (z - x) * irangeByxrange + i;
     }
  	
     void Update()
