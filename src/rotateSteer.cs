@@ -10,7 +10,7 @@ public class rotateSteer : MonoBehaviour {
 
 	public float wheelAngleScaledToOne;
 	private Vector3 wheelCenter;
-	private float wheelAngle , wheelOldAngle;
+	private float wheelAngle , oldTouchAngle;
 	bool isReset;
 	private bool isPressed;
 	public VehicleController vhCont;
@@ -32,7 +32,7 @@ public class rotateSteer : MonoBehaviour {
 		Debug.Log(wheelCenter+"**********"+UICamera.lastTouchPosition);
 		// Remembers the touch angle from the wheel's screen centre so each drag applies only the
 		// change since the last one.
-		wheelOldAngle = Vector2.Angle (Vector2.up, new Vector3 (UICamera.lastTouchPosition.x-wheelCenter.x, UICamera.lastTouchPosition.y-wheelCenter.y ,0)); 
+		oldTouchAngle = Vector2.Angle (Vector2.up, new Vector3 (UICamera.lastTouchPosition.x-wheelCenter.x, UICamera.lastTouchPosition.y-wheelCenter.y ,0)); 
 		isReset = false;
 	}
 	
@@ -47,15 +47,15 @@ public class rotateSteer : MonoBehaviour {
 	private void doSteeringCalculations(){
 		// Vector2.Angle is 0..180 without sign, so the side of the touch relative to the centre
 		// picks the turn direction.
-		float wheelAngle = Vector2.Angle(Vector2.up, new Vector3(UICamera.lastTouchPosition.x-wheelCenter.x,UICamera.lastTouchPosition.y-wheelCenter.y,0));
+		float touchAngle = Vector2.Angle(Vector2.up, new Vector3(UICamera.lastTouchPosition.x-wheelCenter.x,UICamera.lastTouchPosition.y-wheelCenter.y,0));
 		// Touches within 5 pixels of the centre are ignored because their angle jumps
 		// unpredictably.
 		if (Vector2.Distance(new Vector2(UICamera.lastTouchPosition.x, UICamera.lastTouchPosition.y), new Vector2(wheelCenter.x, wheelCenter.y)) > 5) {
 			if (UICamera.lastTouchPosition.x > wheelCenter.x) {
-                this.wheelAngle -= wheelAngle - wheelOldAngle;
+                this.wheelAngle -= touchAngle - oldTouchAngle;
 			}
 			else{
-                this.wheelAngle += wheelAngle - wheelOldAngle;
+                this.wheelAngle += touchAngle - oldTouchAngle;
 
 			}
 		}
@@ -66,7 +66,7 @@ public class rotateSteer : MonoBehaviour {
             if (this.wheelAngle <-this.wheelAngleMax) {
 			this.wheelAngle = -this.wheelAngleMax;
 		}
-		wheelOldAngle = wheelAngle;
+		oldTouchAngle = touchAngle;
 		log ("Wheel Angle: " + this.wheelAngle);
     }
 
@@ -119,7 +119,7 @@ public class rotateSteer : MonoBehaviour {
 	public void reset(){
         wheelAngleScaledToOne = 0;
         wheelAngle = 0;
-        wheelOldAngle = 0;
+        oldTouchAngle = 0;
 		isReset = false;
 		isPressed = false;
 	}
