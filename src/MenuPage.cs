@@ -301,13 +301,11 @@ userlevel = PlayerPrefs.GetInt ("level");
 		if(!loaded){
 			loaded = true;
 			Debug.Log("111");
-			string records = string.Empty ;
-			records = PlayerPrefs.GetString("starData");
+			string records = PlayerPrefs.GetString("starData");
 			string[] rec = new string[10] ;
 			
 			if(records != string.Empty ){
-				char[] ch = "|".ToCharArray();
-				rec = records.Split(ch) ;
+				rec = records.Split('|') ;
 				
 				
 			}
